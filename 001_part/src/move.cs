@@ -125,6 +125,7 @@ public class move : MonoBehaviour
 			}
 			bamm1=true;
 			dead++;
+			bl=true;
 			if(l==af)
 			{
 				rigidbody.position = new Vector3(850, rigidbody.position.y, rigidbody.position.z);

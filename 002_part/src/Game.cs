@@ -26,7 +26,16 @@ public class Game : MonoBehaviour
 	public static int limit9 = 2400;
 	public static int limit10 = 2600;
 	public static int nextLevel = 1;
+	public static bool pause = false;
+	public static bool tr = false;
+	public static bool trig = false;
+	public static bool mute = false;
+	public static int score = 0;
+	public static int h_score = 0;
+	public static int v_y = 0;
+	public static int adCount = 0;
+	public static int pixelsTravelled = 0;
 
 
-	static int pixelsToTravel = 200;
+	public static int pixelsToTravel = 200;
 }
