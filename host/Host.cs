@@ -90,10 +90,7 @@ public class Host
 		{
 			Console.WriteLine("not a command: " + line);
 		}
-		if(Application.loadedLevelName != scene)
-		{
-			Load();
-		}
+		Load();
 		Status();
 	}
 
@@ -107,9 +104,10 @@ public class Host
 	void Frame()
 	{
 		StartAll();
-		if(Input.pressed && Find("Background") != null)
+		GameObject background = Find("Background");
+		if(Input.pressed && background != null)
 		{
-			Send(Find("Background"), "OnMouseDown");
+			Send(background, "OnMouseDown");
 		}
 		foreach(GameObject o in objects.ToList())
 		{
@@ -121,10 +119,7 @@ public class Host
 		}
 		Input.pressed = false;
 		Input.held.Clear();
-		if(Application.loadedLevelName != scene)
-		{
-			Load();
-		}
+		Load();
 	}
 
 	void StartAll()
@@ -133,7 +128,7 @@ public class Host
 		{
 			foreach(MonoBehaviour c in o.GetComponents<MonoBehaviour>())
 			{
-				if(!c.destroyed && o.activeSelf && started.Add(c))
+				if(o.activeSelf && started.Add(c))
 				{
 					Send(c, "Start");
 				}
@@ -159,9 +154,14 @@ public class Host
 		}
 	}
 
-	// Drops the old scene's objects (Game's statics stay) and makes the scene that loadedLevelName names.
+	// When loadedLevelName has changed, drops the old scene's objects (Game's statics stay) and
+	// makes the scene that it names.
 	void Load()
 	{
+		if(Application.loadedLevelName == scene)
+		{
+			return;
+		}
 		scene = Application.loadedLevelName;
 		objects.Clear();
 		started.Clear();
