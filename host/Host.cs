@@ -10,6 +10,7 @@ using UnityEngine;
 public class Host
 {
 	public string scene;
+	int loads;
 	readonly List<GameObject> objects = new List<GameObject>();
 	readonly HashSet<Component> started = new HashSet<Component>();
 
@@ -154,14 +155,15 @@ public class Host
 		}
 	}
 
-	// When loadedLevelName has changed, drops the old scene's objects (Game's statics stay) and
-	// makes the scene that it names.
+	// When a scene has been loaded since the last call, drops the old scene's objects (Game's statics
+	// stay) and makes the scene that it names.
 	void Load()
 	{
-		if(Application.loadedLevelName == scene)
+		if(Application.loads == loads)
 		{
 			return;
 		}
+		loads = Application.loads;
 		scene = Application.loadedLevelName;
 		objects.Clear();
 		started.Clear();

@@ -170,8 +170,10 @@ namespace UnityEngine
 	public static class Application
 	{
 		public static string loadedLevelName { get; private set; }
+		// Counts the loads, so that the host also remakes a scene that loads itself again.
+		public static int loads { get; private set; }
 
-		public static void LoadLevel(string name) { loadedLevelName = name; }
+		public static void LoadLevel(string name) { loadedLevelName = name; loads++; }
 
 		public static void OpenURL(string url) { Console.WriteLine(url); }
 	}

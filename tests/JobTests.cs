@@ -42,6 +42,8 @@ public class JobTests
 		Game.score = 40;
 		Assert.Contains("interstitial loaded", Run("call StartGame"));
 		Assert.Equal(("Level1", 1, 0), (host.scene, Game.level, Game.score));
+		Run("tap 140 110", "frames 182", "call pauseGame", "call engGame", "call StartGame", "tap 140 110", "frames 1");
+		Assert.Equal((1, 450f, false), (Game.st, At("Player").y, Game.pause));
 	}
 
 	[Fact]
@@ -140,16 +142,15 @@ public class JobTests
 	}
 
 	[Fact]
-	public void PauseFreezesTheRunnerAndRestartZeroesTheScore()
+	public void PauseFreezesTheRunnerAndRestartStartsAgainFromLevelOne()
 	{
 		Play();
 		Assert.Contains("pauseMenu=True", Run("call pauseGame", "frames 5"));
 		Assert.Equal((-50f, 300f), (At("Player").x, At("Vertic_fub").y));
 		Run("call unpauseGame", "frames 1");
 		Assert.Equal(-45f, At("Player").x);
-		Game.score = 70;
-		Run("call pauseGame", "call restartGame", "frames 1");
-		Assert.Equal((0, false, -40f), (Game.score, Game.pause, At("Player").x));
+		Run("frames 181", "call pauseGame", "call restartGame", "frames 1");
+		Assert.Equal(("level1", 1, 0, false, -45f, 450f), (host.scene, Game.st, Game.score, Game.pause, At("Player").x, At("Player").y));
 	}
 
 	[Fact]

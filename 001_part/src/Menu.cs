@@ -18,7 +18,10 @@ public class Menu : MonoBehaviour
 		Game.v_j = 15;
 		Game.v_x = 5;
 		Game.level = 1;
+		Game.st = 1;
+		Game.u_nder = 450;
 		Game.score = 0;
+		Game.pause = false;
 		Game.tr = false;
 	}
 
@@ -50,10 +53,14 @@ public class Menu : MonoBehaviour
 		Game.pause = false;
 		Game.score = 0;
 		Game.v_j = 15;
+		Game.v_x = 5;
+		Game.level = 1;
+		Game.st = 1;
+		Game.u_nder = 450;
 		Game.tr = false;
 		pauseMenu.SetActive(false);
 		guitMain.SetActive(true);
-		
+		Application.LoadLevel("level1");
 	}
 
 	public virtual void toMenu()
