@@ -24,7 +24,7 @@ public class bg_sc : MonoBehaviour
 		// trig is set while airborne or dead, so this blocks double jumps.
 		if(!Game.trig)
 		{
-			Game.v_y = ((-Game.v_j));
+			Game.v_y = -Game.v_j;
 			if(gm!=null)
 			{
 				gm.SetActive(false);
@@ -38,7 +38,7 @@ public class bg_sc : MonoBehaviour
 		{
 			if(!Game.trig)
 			{
-				Game.v_y = ((-Game.v_j));
+				Game.v_y = -Game.v_j;
 			}
 		}
 	}

@@ -71,8 +71,7 @@ public class move : MonoBehaviour
 
 	public virtual void blusted()
 	{
-		bool t = true;
-		if(bl == t)
+		if(bl)
 		{
 			count++;
 			if(truesh)
@@ -85,11 +84,11 @@ public class move : MonoBehaviour
 			}
 			// Because of integer division count/2 repeats, so this flips the z offset on almost
 			// every frame and makes the runner blink for 50 frames.
-			if(Mathf.Exp(((count/2)))!=(count/2))
+			if(Mathf.Exp(count/2)!=(count/2))
 			{
 				truesh = !truesh;
 			}
-			Debug.Log(Mathf.Floor(((count/20))));
+			Debug.Log(Mathf.Floor(count/20));
 			if(count==50)
 			{
 				bl=false;
@@ -100,15 +99,13 @@ public class move : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		bool a = true;
-		if(Game.tr == a)
+		if(Game.tr)
 		{
 		}
 	}
 
 	public virtual void OnCollisionEnter(Collision collision)
 	{
-		bool af = true;
 		Debug.Log(blust);
 		// A hit counts only when the obstacle is above u_nder-25 or is a vertical or gravity
 		// obstacle, the runner is not blinking, x is inside 0..760, and the object is not a
@@ -126,7 +123,7 @@ public class move : MonoBehaviour
 			bamm1=true;
 			dead++;
 			bl=true;
-			if(l==af)
+			if(l)
 			{
 				rigidbody.position = new Vector3(850, rigidbody.position.y, rigidbody.position.z);
 			}
@@ -190,7 +187,6 @@ public class move : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool dw = true;
 		if(!Game.tr)
 		{
 			if(Game.st!=1)
@@ -215,7 +211,7 @@ public class move : MonoBehaviour
 				{
 					// Integer division: 0 deaths gives 100 points, 1 gives 50, 2 gives 33, 3 gives
 					// 25.
-					Game.score+=(int)Mathf.Round((float)((100/(dead+1))));
+					Game.score+=100/(dead+1);
 					dead = 0;
 					Game.level++;
 					Game.st=1;
@@ -226,7 +222,7 @@ public class move : MonoBehaviour
 				}
 				else
 				{
-					Game.score+=(int)Mathf.Round((float)((100/(dead+1))));
+					Game.score+=100/(dead+1);
 					dead = 0;
 					l=true;
 					Game.st++;
@@ -241,7 +237,7 @@ public class move : MonoBehaviour
 			{
 				if(Game.st==3)
 				{
-					Game.score+=(int)Mathf.Round((float)((100/(dead+1))));
+					Game.score+=100/(dead+1);
 					dead = 0;
 					Game.level++;
 					Game.st=1;
@@ -251,7 +247,7 @@ public class move : MonoBehaviour
 				}
 				else
 				{
-					Game.score+=(int)Mathf.Round((float)((100/(dead+1))));
+					Game.score+=100/(dead+1);
 					dead = 0;
 					l=false;
 					Game.st++;
@@ -298,7 +294,7 @@ public class move : MonoBehaviour
 					this.gameObject.transform.Rotate(Vector3.forward*9);
 				}
 			}
-			else if(Game.tr == false)
+			else if(!Game.tr)
 			{
 				if(!bamm1)
 				{
@@ -313,7 +309,7 @@ public class move : MonoBehaviour
 				Game.trig = false;
 				Game.v_y=0;
 				rigidbody.position = new Vector3(rigidbody.position.x, Game.u_nder, rigidbody.position.z);
-				if(trig==dw)
+				if(trig)
 				{
 					close();
 				}

@@ -9,9 +9,8 @@ public class muter : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool a = true;
 		// Unmutes nothing; once muted, this source stays muted for the rest of the scene.
-		if(Game.mute == a)
+		if(Game.mute)
 		{
 			audio.mute = true;
 		}
