@@ -14,11 +14,11 @@ public class Moving_fub : MonoBehaviour
 		if(!Game.pause)
 		{
 			// The x bounds match the runner's 850 and -50 range, but neither branch acts.
-			if(!(rigidbody.position.x <= 900))
+			if(rigidbody.position.x > 900)
 			{
 			}
 			
-			if(!(rigidbody.position.x >= -102))
+			if(rigidbody.position.x < -102)
 			{
 			}
 		}

@@ -15,11 +15,11 @@ public class Vertic : MonoBehaviour
 		{
 			// Past the top (650) the object wraps to -50; below -50 it wraps to 648, so it cycles
 			// forever.
-			if(!(rigidbody.position.y <= 650))
+			if(rigidbody.position.y > 650)
 			{
 				rigidbody.position = new Vector3(rigidbody.position.x, -50, rigidbody.position.z);
 			}
-			if(!(rigidbody.position.y >= -50))
+			if(rigidbody.position.y < -50)
 			{
 				rigidbody.position = new Vector3(rigidbody.position.x, 648, rigidbody.position.z);
 			}

@@ -17,7 +17,7 @@ public class bg_sc : MonoBehaviour
 	{
 		// Taps within 100 px of the right edge are ignored, which leaves room for the on-screen
 		// buttons.
-		if(!(Input.mousePosition.x <= (Screen.width-100)))
+		if(Input.mousePosition.x > (Screen.width-100))
 		{
 			return;
 		}

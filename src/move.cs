@@ -112,8 +112,8 @@ public class move : MonoBehaviour
 		// pickup.
 		if(collision.gameObject.rigidbody.position.y > Game.u_nder-25 ||  collision.gameObject.name == "Vertic_fub" || collision.gameObject.name == "Gravity_prefab")
 		if(!bl)
-		if(!(this.gameObject.rigidbody.position.x <= 0))
-		if(!(this.gameObject.rigidbody.position.x >= 760))
+		if(this.gameObject.rigidbody.position.x > 0)
+		if(this.gameObject.rigidbody.position.x < 760)
 		if(collision.gameObject.name != "bonus" && collision.gameObject.name != "up_bonus")
 		{
 			if(!Game.mute)
@@ -194,18 +194,18 @@ public class move : MonoBehaviour
 				// Floors 2 and 3 clamp the fall at 600-((st-1)*200)-25, the floor above, so a jump
 				// cannot pass into it; v_t keeps twice the upward speed to delay the fall that
 				// follows.
-				if(!(rigidbody.position.y <= (600-(((Game.st-1)*200))-25)))
+				if(rigidbody.position.y > (600-((Game.st-1)*200)-25))
 				{
 					v_t=(Game.v_y*2);
 					Game.v_y=0;
-					rigidbody.position = new Vector3(rigidbody.position.x, (600-(((Game.st-1)*200))-25), rigidbody.position.z);
+					rigidbody.position = new Vector3(rigidbody.position.x, (600-((Game.st-1)*200)-25), rigidbody.position.z);
 				}
 			}
 			blusted();
 			// Past x 850 the floor is cleared. After floor 3 the level ends and trig makes the
 			// next landing call close(); otherwise the runner climbs a floor and turns to run
 			// left.
-			if(!(rigidbody.position.x <= 850))
+			if(rigidbody.position.x > 850)
 			{
 				if(Game.st==3)
 				{
@@ -233,7 +233,7 @@ public class move : MonoBehaviour
 			}
 			// The left-edge exit mirrors the right one, but it never sets trig, so on this side
 			// the level only advances without calling close().
-			if(!(rigidbody.position.x >= -50))
+			if(rigidbody.position.x < -50)
 			{
 				if(Game.st==3)
 				{
@@ -272,7 +272,7 @@ public class move : MonoBehaviour
 			rigidbody.position = new Vector3(rigidbody.position.x, (rigidbody.position.y - Game.v_y), rigidbody.position.z);
 			// The runner is in the air while y is above u_nder: gravity adds 1 to v_y per frame
 			// once v_t runs out, jumps are blocked, and the body spins.
-			if(!(rigidbody.position.y <= Game.u_nder))
+			if(rigidbody.position.y > Game.u_nder)
 			{
 				if(v_t>=0)
 				{
