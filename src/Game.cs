@@ -7,7 +7,7 @@ public class Game : MonoBehaviour
 	/// Static, so values are shared by every Game instance and persist across scenes.
 	/// </summary>
 	public static int v_j = 15;
-	public static int u_nder = 450;
+	public static int ground = 450;
 	public static int v_x = 5;
 	public static int level = 14;
 	public static int st = 1;

@@ -19,7 +19,7 @@ public class Menu : MonoBehaviour
 		Game.v_x = 5;
 		Game.level = 1;
 		Game.st = 1;
-		Game.u_nder = 450;
+		Game.ground = 450;
 		Game.score = 0;
 		Game.pause = false;
 		Game.tr = false;
@@ -56,7 +56,7 @@ public class Menu : MonoBehaviour
 		Game.v_x = 5;
 		Game.level = 1;
 		Game.st = 1;
-		Game.u_nder = 450;
+		Game.ground = 450;
 		Game.tr = false;
 		pauseMenu.SetActive(false);
 		guitMain.SetActive(true);
@@ -67,7 +67,7 @@ public class Menu : MonoBehaviour
 	{
 		// A full reset, including the high score, so every locked skin locks again.
 		Game.v_y = 0;
-		Game.u_nder = 450;
+		Game.ground = 450;
 		Game.v_x = 5;
 		// level is set to 14, not 1; StartGame sets level back to 1.
 		Game.level = 14;

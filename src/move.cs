@@ -107,10 +107,10 @@ public class move : MonoBehaviour
 	public virtual void OnCollisionEnter(Collision collision)
 	{
 		Debug.Log(blust);
-		// A hit counts only when the obstacle is above u_nder-25 or is a vertical or gravity
+		// A hit counts only when the obstacle is above ground-25 or is a vertical or gravity
 		// obstacle, the runner is not blinking, x is inside 0..760, and the object is not a
 		// pickup.
-		if(collision.gameObject.rigidbody.position.y > Game.u_nder-25 ||  collision.gameObject.name == "Vertic_fub" || collision.gameObject.name == "Gravity_prefab")
+		if(collision.gameObject.rigidbody.position.y > Game.ground-25 ||  collision.gameObject.name == "Vertic_fub" || collision.gameObject.name == "Gravity_prefab")
 		if(!bl)
 		if(this.gameObject.rigidbody.position.x > 0)
 		if(this.gameObject.rigidbody.position.x < 760)
@@ -132,7 +132,7 @@ public class move : MonoBehaviour
 				rigidbody.position = new Vector3(-50, rigidbody.position.y, rigidbody.position.z);
 			}
 			// Respawn height 600-((st*200)-50): floor 1 gives 450, floor 2 gives 250, floor 3
-			// gives 50. The same formula sets u_nder, so the runner lands where it respawns.
+			// gives 50. The same formula sets ground, so the runner lands where it respawns.
 			rigidbody.position = new Vector3(rigidbody.position.x, (600-((Game.st*200)-50)), rigidbody.position.z);
 			Game.v_y = 0;
 			Game.trig = true;
@@ -217,7 +217,7 @@ public class move : MonoBehaviour
 					Game.st=1;
 					rigidbody.position = new Vector3(rigidbody.position.x, (600-((Game.st*200)-50)), rigidbody.position.z);
 					rigidbody.position = new Vector3(-50, rigidbody.position.y, rigidbody.position.z);
-					Game.u_nder = (600-((Game.st*200)-50));
+					Game.ground = (600-((Game.st*200)-50));
 					trig=true;
 				}
 				else
@@ -228,7 +228,7 @@ public class move : MonoBehaviour
 					Game.st++;
 					rigidbody.position = new Vector3(rigidbody.position.x, (600-((Game.st*200)-50)), rigidbody.position.z);
 					rigidbody.position = new Vector3(850, rigidbody.position.y, rigidbody.position.z);
-					Game.u_nder = (600-((Game.st*200)-50));
+					Game.ground = (600-((Game.st*200)-50));
 				}
 			}
 			// The left-edge exit mirrors the right one, but it never sets trig, so on this side
@@ -243,7 +243,7 @@ public class move : MonoBehaviour
 					Game.st=1;
 					rigidbody.position = new Vector3(rigidbody.position.x, (600-((Game.st*200)-50)), rigidbody.position.z);
 					rigidbody.position = new Vector3(-50, rigidbody.position.y, rigidbody.position.z);
-					Game.u_nder = (600-((Game.st*200)-50));
+					Game.ground = (600-((Game.st*200)-50));
 				}
 				else
 				{
@@ -253,7 +253,7 @@ public class move : MonoBehaviour
 					Game.st++;
 					rigidbody.position = new Vector3(rigidbody.position.x, (600-((Game.st*200)-50)), rigidbody.position.z);
 					rigidbody.position = new Vector3(-50, rigidbody.position.y, rigidbody.position.z);
-					Game.u_nder = (600-((Game.st*200)-50));
+					Game.ground = (600-((Game.st*200)-50));
 				}
 			}
 			if(!l)
@@ -270,9 +270,9 @@ public class move : MonoBehaviour
 			Debug.Log("pt: " + Game.pixelsTravelled);
 
 			rigidbody.position = new Vector3(rigidbody.position.x, (rigidbody.position.y - Game.v_y), rigidbody.position.z);
-			// The runner is in the air while y is above u_nder: gravity adds 1 to v_y per frame
+			// The runner is in the air while y is above ground: gravity adds 1 to v_y per frame
 			// once v_t runs out, jumps are blocked, and the body spins.
-			if(rigidbody.position.y > Game.u_nder)
+			if(rigidbody.position.y > Game.ground)
 			{
 				if(v_t>=0)
 				{
@@ -308,7 +308,7 @@ public class move : MonoBehaviour
 				transform.rotation = Quaternion.AngleAxis(180, Vector3.forward);
 				Game.trig = false;
 				Game.v_y=0;
-				rigidbody.position = new Vector3(rigidbody.position.x, Game.u_nder, rigidbody.position.z);
+				rigidbody.position = new Vector3(rigidbody.position.x, Game.ground, rigidbody.position.z);
 				if(trig)
 				{
 					close();
